@@ -1,7 +1,6 @@
 using Android_Bluetooth.Code.Callback;
 using Android_Bluetooth.Code.Common;
 using Android_Bluetooth.Code.Model;
-using Android_Bluetooth.UpFile;
 using Android_Common;
 using System;
 using System.Collections.Generic;
