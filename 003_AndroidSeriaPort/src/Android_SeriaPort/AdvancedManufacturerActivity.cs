@@ -17,7 +17,7 @@ namespace Android_SeriaPort
         private EditText et_TemperatureCoefficientCuttingProtectiveMirror, et_TemperatureCoefficientCollimatorProtectiveMirror, et_TemperatureCoefficientFocusingProtectiveMirror, et_TemperatureCoefficientFocusingMirror, et_TemperatureCoefficientSensorMirror, et_TemperatureCoefficientCuttingAir,et_Temperature_Upper_Protection_For_Stray_Pollution,et_Temperature_Down_Protection_For_Stray_Pollution,et_Basic_value_of_pollution_coefficient;
 
         public AdvancedManufacturerActivity()
-            : base(Resource.Layout.AdvancedManufacturerLayout)
+            : base(Resource.Layout.Activity_AdvancedManufacturerActivity)
         {
         }
         public override void InitBroadcast()

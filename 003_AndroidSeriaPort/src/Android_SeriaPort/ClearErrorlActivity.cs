@@ -20,7 +20,7 @@ namespace Android_SeriaPort
         private CheckBox cb_LouQiJianCeBaoJing, cb_ChouTiJianCeBaoJing, cb_NeiBuQiangTiShiDuBaoQing, cb_NieBuQiangTenDuBaoJing, cb_JinQiQiYaJianCeBaoJing, cb_GuangLanBiaoMianWenDuBaoJing, cb_QieGeBaoHuJingBaojing, cb_ZhunZhiBaoHuJingBaojing, cb_JuJiaoBaoHuJingBaojing, cb_JuJiaoBaojing, cb_Upper_Protection_For_Stray_Pollution_alarm_KaiGuan, cb_Down_Protection_For_Stray_Pollution_alarm_KaiGuan, cb_Nozzle_alarm, cb_CuttingAir_alarm, cb_Collision_alarm;
         private Button bt_setClearOK;
 
-        public ClearErrorlActivity()  : base(Resource.Layout.ClearError)
+        public ClearErrorlActivity()  : base(Resource.Layout.Activity_ClearErrorlActivity)
         {
             
         }

@@ -13,21 +13,16 @@ using System.Collections.Generic;
 using AndroidX.ViewPager.Widget;
 using AndroidX.Fragment.App;
 using Google.Android.Material.Tabs;
-using static Android.Graphics.PorterDuff;
 using Android_SeriaPort.Code.MyAdapter;
 using Android_SeriaPort.Code.MyCallback;
 using Android_SeriaPort.Code.MyFragment;
 using Android_SeriaPort.Code.MyControl;
 using Android_SeriaPort.Code.MyReceiver;
 using Android_Bluetooth.Code.Model;
-using Android_Bluetooth.Code.ModuleManage.BlueModuleManage;
 using Android_Bluetooth.Code.Event;
-using Android_Bluetooth.Code.Interface;
 using Android_Bluetooth;
 using Android_Common;
 using Android_SeriaPort.Code.MyMQTT;
-using MQTTnet.Client;
-using Android_SeriaPort.Code.MyUtil;
 using System.Linq;
 using Android.Content.Res;
 using Java.Util;
@@ -125,7 +120,7 @@ namespace Android_SeriaPort
         #endregion
 
 
-        public MainActivity() : base(Resource.Layout.layout_main)
+        public MainActivity() : base(Resource.Layout.Activity_MainActivity)
         {
         }
 
@@ -686,7 +681,7 @@ namespace Android_SeriaPort
                  builder.SetTitle(Resource.String.Lab_TixingMessage);
                  builder.SetMessage(msg1);
                  LayoutInflater dialogView = LayoutInflater.From(homeFragment.Context);
-                 View view = dialogView.Inflate(Resource.Layout.dialog_tixing, null);
+                 View view = dialogView.Inflate(Resource.Layout.Dialog_tixing_info, null);
                  builder.SetView(view);
                  builder.SetCancelable(false);
                  builder.SetPositiveButton("是", (sender, args) =>
@@ -750,7 +745,7 @@ namespace Android_SeriaPort
                 string msg = GetString(Resource.String.Lab_IsClearReport);
                 builder.SetMessage(msg);
                 LayoutInflater dialogView = LayoutInflater.From(homeFragment.Context);
-                View view = dialogView.Inflate(Resource.Layout.dialog_tixing, null);
+                View view = dialogView.Inflate(Resource.Layout.Dialog_tixing_info, null);
                 builder.SetView(view);
                 builder.SetCancelable(false);
                 builder.SetPositiveButton("是", (sender, args) =>

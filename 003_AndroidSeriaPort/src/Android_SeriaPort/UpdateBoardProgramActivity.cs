@@ -28,7 +28,7 @@ namespace Android_SeriaPort
         private ArrayAdapter<string> sp_BoardNumber_Infos;
         private string str_Message_YmodemUpdateFile = "";
         public UpdateBoardProgramActivity()
-            : base(Resource.Layout.UpdateBoardProgramLayout)
+            : base(Resource.Layout.UpdateBoardProgramActivity)
         {
         }
         public override void InitBroadcast()

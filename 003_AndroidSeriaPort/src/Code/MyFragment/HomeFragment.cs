@@ -1,5 +1,4 @@
 using Android.Graphics;
-using Android.Media;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -8,7 +7,6 @@ using static Android_Bluetooth.Code.MyBlueToothService;
 using Java.IO;
 using Java.Lang;
 using AndroidX.Core.Content;
-using static Android.App.Assist.AssistStructure;
 using System;
 using Android.Util;
 using Android_Bluetooth.Code.Model;
@@ -189,7 +187,7 @@ namespace Android_SeriaPort.Code.MyFragment
             var activity = (MainActivity)Context;
             if (view == null)
             {
-                view = inflater.Inflate(Resource.Layout.fragment_Home, container, false);
+                view = inflater.Inflate(Resource.Layout.Fragment_Home, container, false);
                 ImageView imgDevice = view.FindViewById<ImageView>(Resource.Id.img_Device);
                 if (Android_Common.App.config.DeviceTypeID == 0)
                 {

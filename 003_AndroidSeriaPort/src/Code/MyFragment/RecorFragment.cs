@@ -2,9 +2,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android_Bluetooth.Code.Model;
-using Android_Common.Code.MyUtils;
 using Android_SeriaPort.Code.MyAdapter;
-using Android_SeriaPort.Utils;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
 
@@ -23,7 +21,7 @@ namespace Android_SeriaPort.Code.MyFragment
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             if (view == null)
-                view = inflater.Inflate(Resource.Layout.fragment_Log, container, false);
+                view = inflater.Inflate(Resource.Layout.Fragment_Record, container, false);
             return view;
         }
 

@@ -25,7 +25,7 @@ namespace Android_SeriaPort.Code.MyFragment
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             if (view == null)
-                view = inflater.Inflate(Resource.Layout.fragment_Value, container, false);
+                view = inflater.Inflate(Resource.Layout.Fragment_Value, container, false);
             return view;
         }
 

@@ -2,9 +2,8 @@ using Android.Graphics;
 using Android_Bluetooth.Code.Model;
 using Android_SeriaPort.Model;
 using MQTTnet;
-using MQTTnet.Client;
-using MQTTnet.Client.Options;
 using System;
+using System.Buffers;
 using System.Collections.Generic;
 using System.Text;
 
@@ -27,7 +26,7 @@ namespace Android_SeriaPort.Code.MyMQTT
         public string DeviceNo_15 = "";
 
         IMqttClient mqttClient;
-        IMqttClientOptions Options;
+        MqttClientOptions Options;
 
         /// <summary>
         /// 网路是否已经连接上
@@ -51,15 +50,15 @@ namespace Android_SeriaPort.Code.MyMQTT
         public void Init()
         {
             if (mqttClient == null)
-                mqttClient = new MqttFactory().CreateMqttClient();
+                mqttClient = new MqttClientFactory().CreateMqttClient();
 
 
-            mqttClient.DisconnectedHandler = new MqttClientDisconnectedHandlerDelegate(async c =>
+            mqttClient.DisconnectedAsync += async c =>
             {
                 if (!Android_Bluetooth.Constans.IsConnection)
                 {
 
-                    var options = new MQTTnet.Client.Disconnecting.MqttClientDisconnectOptions();
+                    var options = new MqttClientDisconnectOptions();
                     mqttClient.DisconnectAsync(options);
 
                     for (int i = 0; i < 100; i++)
@@ -87,15 +86,18 @@ namespace Android_SeriaPort.Code.MyMQTT
                         }
                     }
                 }
-            });
-            mqttClient.ConnectedHandler = new MqttClientConnectedHandlerDelegate(async request =>
+            };
+            Func<MqttApplicationMessageReceivedEventArgs, System.Threading.Tasks.Task> receivedHandler = null;
+            mqttClient.ConnectedAsync += async request =>
             {
-                mqttClient.ApplicationMessageReceivedHandler = new MQTTnet.Client.Receiving.MqttApplicationMessageReceivedHandlerDelegate(c =>
+                if (receivedHandler != null)
+                    mqttClient.ApplicationMessageReceivedAsync -= receivedHandler;//与原来一样只保留一个接收处理
+                receivedHandler = c =>
                 {
                     string recv_topic = c.ApplicationMessage.Topic;
                     if (recv_topic == DeviceNo_15)
                     {
-                        byte[] info = c.ApplicationMessage.Payload;
+                        byte[] info = c.ApplicationMessage.Payload.ToArray();
                         string src = Encoding.UTF8.GetString(info);//接收到的数据
                         var dataArray = src.Split('|');
                         var item = new MqttInfo();
@@ -187,19 +189,21 @@ namespace Android_SeriaPort.Code.MyMQTT
                         if (EvenReceived != null)
                             EvenReceived(item);
                     }
-                });
-                var topicFilters = new List<MQTTnet.MqttTopicFilter>();
-                topicFilters.Add(new MQTTnet.MqttTopicFilter
+                    return System.Threading.Tasks.Task.CompletedTask;
+                };
+                mqttClient.ApplicationMessageReceivedAsync += receivedHandler;
+                var topicFilters = new List<MQTTnet.Packets.MqttTopicFilter>();
+                topicFilters.Add(new MQTTnet.Packets.MqttTopicFilter
                 {
                     Topic = DeviceNo_15,
                     QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.AtMostOnce
                 });
-                var mqttSubscribeOptions = new MQTTnet.Client.Subscribing.MqttClientSubscribeOptions()
+                var mqttSubscribeOptions = new MqttClientSubscribeOptions()
                 {
                     TopicFilters = topicFilters,
                 };
                 await mqttClient.SubscribeAsync(mqttSubscribeOptions);
-            });
+            };
         }
 
 
@@ -230,7 +234,7 @@ namespace Android_SeriaPort.Code.MyMQTT
         public async void Disconnected()
         {
             IsConnection = false;
-            var options = new MQTTnet.Client.Disconnecting.MqttClientDisconnectOptions();
+            var options = new MqttClientDisconnectOptions();
             await mqttClient.DisconnectAsync(options);
         }
 

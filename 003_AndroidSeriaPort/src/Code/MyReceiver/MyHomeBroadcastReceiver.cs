@@ -11,22 +11,13 @@ using Android_Bluetooth;
 using Android_SeriaPort.Code.MyControl;
 
 using MQTTnet;
-using MQTTnet.Client;
-using MQTTnet.Client.Disconnecting;
-using MQTTnet.Client.Options;
 using Android.Bluetooth;
 using System.Threading.Tasks;
 using Android_Bluetooth.Code.Model;
-using static Android.Renderscripts.Sampler;
-using Android_Bluetooth.Code.Interface;
 using Android_Bluetooth.Code.Common;
 using Android_SeriaPort.Code.MyFragment;
-using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android_Bluetooth.Code.Helper;
-using static Android.Provider.ContactsContract.CommonDataKinds;
-using static Android.Provider.ContactsContract.Contacts;
-using static Android.Telephony.CarrierConfigManager;
 
 namespace Android_SeriaPort.Code.MyReceiver
 {
@@ -79,7 +70,7 @@ namespace Android_SeriaPort.Code.MyReceiver
                 }
 
                 Activity mActitvity1 = (Activity)context;
-                TitleBar tb = mActitvity1.FindViewById<TitleBar>(Resource.Id.title_bar);
+                TitleBar tb = mActitvity1.FindViewById<TitleBar>(Resource.Id.titlebar);
                 string state = intent.GetStringExtra("State");
                 if (state == ProfileState.Connected.ToString())  //蓝牙有数据连接
                 {

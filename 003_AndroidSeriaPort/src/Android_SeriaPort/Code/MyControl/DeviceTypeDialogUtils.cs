@@ -13,7 +13,7 @@ namespace Android_SeriaPort.Code.MyControl
         public static void creatDialogForDeviceType(Activity activity, ItemSelectClick itemClick)
         {
             var dialog = new Dialog(activity, Resource.Style.transparentFrameWindowStyle);
-            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.dialog_type2, null);
+            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.Dialog_select_deveceType, null);
             dialog.SetContentView(contentView);
             dialog.SetCanceledOnTouchOutside(true);
             Window w = dialog.Window;

@@ -45,7 +45,7 @@ namespace Android_SeriaPort.Code.MyControl
         public EditDialogUtils3 builder()
         {
             // 获取Dialog布局
-            View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.dialog_edit3, null);
+            View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.Dialog_edit_info_AdvancedManufacturer, null);
 
             // 获取自定义Dialog布局中的控件
             lLayout_content = view.FindViewById<LinearLayout>(Resource.Id.lLayout_content);

@@ -14,7 +14,7 @@ namespace Android_SeriaPort.Code.MyControl
         public static void creatDialogForLanguage(Activity activity, ItemSelectClick itemClick)
         {
             var dialog = new Dialog(activity, Resource.Style.transparentFrameWindowStyle);
-            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.dialog_language, null);
+            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.Dialog_select_laguage, null);
             dialog.SetContentView(contentView);
             dialog.SetCanceledOnTouchOutside(true);
             Window w = dialog.Window;
@@ -40,7 +40,7 @@ namespace Android_SeriaPort.Code.MyControl
         public static void creatDialogForLeansType(Activity activity, ItemSelectTextClick itemClick)
         {
             var dialog = new Dialog(activity, Resource.Style.transparentFrameWindowStyle);
-            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.dialog_language, null);
+            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.Dialog_select_laguage, null);
             dialog.SetContentView(contentView);
             dialog.SetCanceledOnTouchOutside(true);
             Window w = dialog.Window;

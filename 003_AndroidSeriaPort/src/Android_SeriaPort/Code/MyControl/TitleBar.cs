@@ -48,7 +48,7 @@ namespace Android_SeriaPort.Code.MyControl
 
         private void init()
         {
-            View v = View.Inflate(Context, Resource.Layout.title_bar, this);
+            View v = View.Inflate(Context, Resource.Layout.MyControl_TitleBar, this);
             this.rl_titile = v.FindViewById<RelativeLayout>(Resource.Id.rl_title);
             this.ll_title_left = v.FindViewById<LinearLayout>(Resource.Id.ll_title_left);
             this.mBackBtn = v.FindViewById<TextView>(Resource.Id.tv_title_left);

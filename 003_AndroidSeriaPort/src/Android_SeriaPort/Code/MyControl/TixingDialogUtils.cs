@@ -61,7 +61,7 @@ namespace Android_SeriaPort.Code.MyControl
         public TixingDialogUtils builder()
         {
             // 获取Dialog布局
-            View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.dialog_tixing, null);
+            View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.Dialog_tixing_info, null);
 
             // 获取自定义Dialog布局中的控件
             lLayout_content = view.FindViewById<LinearLayout>(Resource.Id.lLayout_content);

@@ -14,7 +14,7 @@ namespace Android_SeriaPort.Code.MyControl
         public static void creatDialogForLeansType(Activity activity, ItemSelectClick itemClick)
         {
             var dialog = new Dialog(activity, Resource.Style.transparentFrameWindowStyle);
-            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.dialog_type, null);
+            View contentView = LayoutInflater.From(activity).Inflate(Resource.Layout.Dialog_select_LeansType, null);
             dialog.SetContentView(contentView);
             dialog.SetCanceledOnTouchOutside(true);
             Window w = dialog.Window;

@@ -2,25 +2,16 @@ using Android.App;
 using Android.Bluetooth;
 using Android.Content;
 using Android.Content.Res;
-using Android.Database.Sqlite;
 using Android.Graphics;
-using Android.Graphics.Drawables;
-using Android.Icu.Text;
-using Android.Media;
 using Android.Net;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;
-using Android.Security;
 using Android.Text;
-using Android.Text.Format;
 using Android.Util;
 using Android.Views;
-using Android.Views.Animations;
-using Android.Webkit;
 using Android.Widget;
 using AndroidX.AppCompat.App;
-using AndroidX.AppCompat.Widget;
 using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
 using Android_Bluetooth;
@@ -28,13 +19,8 @@ using Android_Common;
 using Android_Common.Model;
 using Android_SeriaPort.Code.MyControl;
 using Android_SeriaPort.Model;
-using Android_SeriaPort.Model.Language;
-using Java.Interop;
 using Java.IO;
 using Java.Lang;
-using Java.Net;
-using Java.Nio.Channels;
-using Java.Util.Concurrent;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -103,7 +89,7 @@ namespace Android_SeriaPort.Code.MyFragment
         {
             if (view == null)
             {
-                view = inflater.Inflate(Resource.Layout.fragment_setting, container, false);
+                view = inflater.Inflate(Resource.Layout.Fragment_Setting, container, false);
                 var Rl_language = view.FindViewById<RelativeLayout>(Resource.Id.Rl_language);
                 Rl_language.Click += Rl_language_Click;
                 var Rl_Exit = view.FindViewById<RelativeLayout>(Resource.Id.Rl_Exit);
@@ -124,6 +110,10 @@ namespace Android_SeriaPort.Code.MyFragment
                 Rl_DeviceType.Click += Rl_DeviceType_Click;
                 var rl_ReburningTheBoardProgram = view.FindViewById<RelativeLayout>(Resource.Id.rl_ReburningTheBoardProgram);
                 rl_ReburningTheBoardProgram.Click += rl_ReburningTheBoardProgramClick;
+                var Rl_version_update = view.FindViewById<RelativeLayout>(Resource.Id.Rl_version_update);
+                Rl_version_update.Click += Rl_version_update_Click;
+                var Rl_Ruler = view.FindViewById<RelativeLayout>(Resource.Id.Rl_Ruler);
+                Rl_Ruler.Click += Rl_Ruler_Click;
             }
 
             var btName = view.FindViewById<TextView>(Resource.Id.tvBtName);
@@ -448,7 +438,7 @@ namespace Android_SeriaPort.Code.MyFragment
             AlertDialog.Builder builder = new AlertDialog.Builder(this.Context);
             builder.SetTitle(Resource.String.downloading);
             LayoutInflater inflater = LayoutInflater.From(this.Context);
-            View v = inflater.Inflate(Resource.Layout.softupdate_progress, null);
+            View v = inflater.Inflate(Resource.Layout.Dialog_Progress, null);
             var mProgress = v.FindViewById<ProgressBar>(Resource.Id.update_progress);
             var txtStatus = v.FindViewById<TextView>(Resource.Id.txtStatus);
             builder.SetView(v);

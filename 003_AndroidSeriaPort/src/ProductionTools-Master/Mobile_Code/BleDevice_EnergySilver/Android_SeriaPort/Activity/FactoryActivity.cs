@@ -50,7 +50,7 @@ namespace Android_SeriaPort
         /// <summary>
         /// 构造函数。
         /// </summary>
-        public FactoryActivity() : base(Resource.Layout.Activity_Factory)
+        public FactoryActivity() : base(Resource.Layout.Activity_FactoryActivity)
         {
 
         }
