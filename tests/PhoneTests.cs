@@ -34,6 +34,34 @@ namespace Android_SeriaPort.Tests
             get { return AndroidHost.Output.ToString(); }
         }
 
+        /// <summary>
+        /// 等到屏幕上出现文字，返回那时的屏幕
+        /// </summary>
+        internal static string WaitFor(Phone.Phone phone, string text, double seconds = 8)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            string screen = phone.Print();
+            while (!screen.Contains(text))
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for \"" + text + "\" on\n" + screen);
+                System.Threading.Thread.Sleep(200);
+                screen = phone.Print();
+            }
+            return screen;
+        }
+
+        /// <summary>
+        /// 开机，从标题栏左边打开扫描列表，点第一块主板连接，等到显示数据
+        /// </summary>
+        internal static Phone.Phone StartConnected(Action<string> prepare = null)
+        {
+            Phone.Phone phone = StartPhone(prepare);
+            phone.Do("tap ll_title_left");
+            phone.Do("pick rc_LogList 0");
+            WaitFor(phone, "TextView txt_GasCylinder V3.5.1");
+            return phone;
+        }
+
         [Fact]
         public void StartShowsTheMainScreenInChineseAndKeepsTheConfig() => Run(() =>
         {

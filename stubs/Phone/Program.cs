@@ -12,7 +12,12 @@ namespace Phone
         public static void Main(string[] args)
         {
             string dataDir = args.SkipWhile(a => a != "--data").Skip(1).FirstOrDefault() ?? Path.Combine(Environment.CurrentDirectory, "phone-data");
-            Phone phone = new Phone(Path.GetFullPath(dataDir), Console.Out);
+            //应用自己的 Console 输出相当于 logcat，写到数据目录的 logcat.txt，屏幕只打印手机的内容
+            Directory.CreateDirectory(dataDir);
+            TextWriter screen = Console.Out;
+            StreamWriter logcat = new StreamWriter(Path.Combine(dataDir, "logcat.txt"), true) { AutoFlush = true };
+            Console.SetOut(TextWriter.Synchronized(logcat));
+            Phone phone = new Phone(Path.GetFullPath(dataDir), screen);
             phone.Start();
             string line;
             while (!phone.IsEnded && (line = Console.ReadLine()) != null && line.Trim() != "quit")
