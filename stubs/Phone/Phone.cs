@@ -108,7 +108,13 @@ namespace Phone
                     }
                     break;
                 case "type":
-                    Find<TextView>(activity, dialog, words[1]).Text = words.Length > 2 ? words[2] : "";
+                    //清空后一个字一个字地输入
+                    TextView field = Find<TextView>(activity, dialog, words[1]);
+                    field.Text = "";
+                    foreach (char c in words.Length > 2 ? words[2] : "")
+                    {
+                        field.Text += c;
+                    }
                     break;
                 case "check":
                     CompoundButton button = Find<CompoundButton>(activity, dialog, words[1]);
