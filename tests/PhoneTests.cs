@@ -57,6 +57,7 @@ namespace Android_SeriaPort.Tests
         {
             Phone.Phone phone = StartPhone(prepare);
             phone.Do("tap ll_title_left");
+            WaitFor(phone, "TextView tvBtName HYD-CUTTING-000001");
             phone.Do("pick rc_LogList 0");
             WaitFor(phone, "TextView txt_GasCylinder V3.5.1");
             return phone;
