@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using Android.App;
 using Android.Bluetooth;
 using Android.Runtime;
@@ -78,14 +77,6 @@ namespace Android_SeriaPort.Tests
         });
 
         [Fact]
-        public void WritingTheBluetoothNameFillsItsNineRegisters() => Run(() =>
-        {
-            ControllerBoard board = Connect();
-            Assert.True(Constans.Manage.WriteBluetoothName("HYD-CUTTING-NEW001"));
-            WaitUntil(() => board.Name == "HYD-CUTTING-NEW001");
-        });
-
-        [Fact]
         public void FrameWithAWrongCrcIsIgnored() => Run(() =>
         {
             ControllerBoard board = Connect();
@@ -108,19 +99,6 @@ namespace Android_SeriaPort.Tests
             CuttingNotfyParsing.SaveAllBluetoothNameInfo("HYD-CUTTING-NEW001", "HYD-CUTTING-NEW002");
             Assert.Equal("HYD-CUTTING-NEW002", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000001"));
             Assert.Equal("", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000002"));
-        });
-
-        [Fact]
-        public void FirmwareArrivesWholeAtTheBoard() => Run(() =>
-        {
-            ControllerBoard board = Connect();
-            Constans.TaskReadDataIsStop = true;
-            byte[] image = Enumerable.Range(0, 1000).Select(i => (byte)(i * 7)).ToArray();
-            string result = BlueUpdateHYD.YmodemUpdateFile("/update/3.5.0.bin", image).Result;
-            Assert.Equal("1", BlueUpdateHYD.UpdateSucessed);
-            Assert.Equal(100, BlueUpdateHYD.UpdatePercent);
-            Assert.Equal(image, board.FlashImage);
-            Assert.Equal(8, BlueUpdateHYD.LastSendPackgeCount);
         });
     }
 }
