@@ -232,7 +232,8 @@ namespace Phone
                     Append(screen, dialog.ContentView);
                     if (dialog is AlertDialog buttons)
                     {
-                        screen.AppendLine("buttons: positive " + buttons.PositiveText + " | negative " + buttons.NegativeText);
+                        screen.AppendLine("buttons:" + (buttons.PositiveText != null ? " positive " + buttons.PositiveText : "")
+                            + (buttons.NegativeText != null ? " negative " + buttons.NegativeText : ""));
                     }
                 }
             });

@@ -11,6 +11,11 @@ namespace Phone
     {
         public static void Main(string[] args)
         {
+            //更新服务的地址：本机（stubs/UpdateServer 的默认端口）
+            if (Environment.GetEnvironmentVariable("APP_HTTPURL") == null)
+            {
+                Environment.SetEnvironmentVariable("APP_HTTPURL", "http://127.0.0.1:19999/WCFService/MonitoringAndroidServices/");
+            }
             string dataDir = args.SkipWhile(a => a != "--data").Skip(1).FirstOrDefault() ?? Path.Combine(Environment.CurrentDirectory, "phone-data");
             //应用自己的 Console 输出相当于 logcat，写到数据目录的 logcat.txt，屏幕只打印手机的内容
             Directory.CreateDirectory(dataDir);

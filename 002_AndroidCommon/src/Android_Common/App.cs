@@ -11,7 +11,7 @@ namespace Android_Common
         /// <summary>
         /// 请求地址
         /// </summary>
-        public static string HttpUrl = "http://203.0.113.10:19999/WCFService/MonitoringAndroidServices/";
+        public static string HttpUrl = Environment.GetEnvironmentVariable("APP_HTTPURL") ?? "http://203.0.113.10:19999/WCFService/MonitoringAndroidServices/";
         /// <summary>
         /// 获取版本
         /// </summary>

@@ -493,7 +493,7 @@ namespace Android_SeriaPort.Code.MyFragment
                 }
                 else if (i == count)
                 {
-                    aInfo = CallNetwork.GetApk<AndroidApkInfo>(index, index + rest);
+                    aInfo = CallNetwork.GetApk<AndroidApkInfo>(index, info.Lenght);
                     index += rest;
                 }
                 //合并字节块
