@@ -252,7 +252,6 @@ namespace Android.Util
 
     public class DisplayMetrics
     {
-        public int WidthPixels { get; } = 1080;
     }
 }
 

@@ -338,16 +338,6 @@ namespace Google.Android.Material.Tabs
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
 
-        public int TabCount
-        {
-            get { return tabs.Count; }
-        }
-
-        public int SelectedTabPosition
-        {
-            get { return tabs.IndexOf(selected); }
-        }
-
         public Tab NewTab()
         {
             return new Tab(this);
