@@ -69,11 +69,6 @@ namespace Android.Views
 
         public event EventHandler Click;
 
-        internal bool HasClick
-        {
-            get { return Click != null; }
-        }
-
         public bool PerformClick()
         {
             if (Click == null || !Enabled)
