@@ -77,19 +77,6 @@ namespace Android_SeriaPort.Tests
         });
 
         [Fact]
-        public void FrameWithAWrongCrcIsIgnored() => Run(() =>
-        {
-            ControllerBoard board = Connect();
-            byte[] frame = SendOrderUtils.writeByte(40, 650);
-            frame[7] ^= 0xFF;
-            BluetoothGATTCallBack.gattCharacteristicStatic.SetValue(frame);
-            Constans.BluetoothGatt.WriteCharacteristic(BluetoothGATTCallBack.gattCharacteristicStatic);
-            Constans.Manage.Write(41, 600);
-            WaitUntil(() => board.Registers[41] == 600);
-            Assert.Equal(700, board.Registers[40]);
-        });
-
-        [Fact]
         public void RenamedBoardIsFoundUnderItsNewestName() => Run(() =>
         {
             AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());

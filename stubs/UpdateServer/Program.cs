@@ -1,6 +1,6 @@
-// stand-in for the app's update web service (WCF MonitoringAndroidServices): answers the two calls of
-// Android_SeriaPort.Model.CallNetwork, GET …/GetVersion (AndroidInfo) and POST …/GetApk (a piece of the apk as AndroidApkInfo).
-// dotnet run --project stubs/UpdateServer -- --apk FILE --version X [--port P]
+// 替身服务：应用更新的 Web 服务（WCF MonitoringAndroidServices），在 127.0.0.1 上。
+// 答 Android_SeriaPort.Model.CallNetwork 的两个调用：GET …/GetVersion 回版本和 apk 长度（AndroidInfo），
+// POST …/GetApk 回 apk 的一段（AndroidApkInfo）。启动：dotnet run --project stubs/UpdateServer -- --apk FILE --version X [--port P]
 using System;
 using System.IO;
 using System.Text.Json;
@@ -84,7 +84,7 @@ namespace UpdateServer
             return 0;
         }
 
-        // the app's Newtonsoft names, as they are (PascalCase, "Lenght")
+        // 用应用 Newtonsoft 的原名（大驼峰、"Lenght"）
         private static Task Reply(HttpContext context, object value)
         {
             context.Response.ContentType = "application/json";
