@@ -5,7 +5,6 @@ using Android.Bluetooth;
 using Android.Runtime;
 using Android_Bluetooth;
 using Android_Bluetooth.Code;
-using Android_Bluetooth.Code.Callback;
 using Android_Bluetooth.Code.Common;
 using Android_Bluetooth.Code.Model;
 using Android_Common;
