@@ -93,8 +93,8 @@ namespace Android_SeriaPort.Tests
             Phone.Phone phone = StartPhone();
             string screen = phone.Do("tap ll_title_left");
             Assert.Contains("[BlueActivity]", screen);
-            Assert.Contains("TextView tvBtName HYD-CUTTING-000001", screen);
-            Assert.Contains("TextView tvBtName HYD-CUTTING-000002", screen);
+            WaitFor(phone, "TextView tvBtName HYD-CUTTING-000001");
+            WaitFor(phone, "TextView tvBtName HYD-CUTTING-000002");
         });
     }
 }
