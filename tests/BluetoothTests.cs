@@ -56,12 +56,36 @@ namespace Android_SeriaPort.Tests
             ControllerBoard board = ControllerBoard.All[0];
             board.Registers[40] = 650;
             board.Registers[48] = 450;
+            board.Registers[88] = 5;
             Connect();
             Assert.Equal(650, App.config.QieGeProtectiveTemp_BaoJing);
             Assert.Equal(450, App.config.ZhunZhiProtectiveTemp_YuJing);
             Assert.Equal("HYD-CUTTING-000001", App.config.BluetoothName);
             Assert.Equal("3.5.1", App.config.CardVersion);
+            Assert.Equal(5, App.config.ShangCiShengJiChengGongXuHao);
             Assert.True(Constans.IsFirstReadOver);
+        });
+
+        [Fact]
+        public void DisconnectEndsTheConnection() => Run(() =>
+        {
+            ControllerBoard board = Connect();
+            Assert.True(Constans.Manage.Disconnect());
+            WaitUntil(() => !Constans.IsConnection);
+            Assert.Empty(board.Connections);
+        });
+
+        [Fact]
+        public void BondedBoardIsFoundByItsServiceAndTheTestConnectionClosed() => Run(() =>
+        {
+            AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(AndroidHost.DataDir);
+            ControllerBoard board = ControllerBoard.All[0];
+            Manage manage = new Manage(new Activity());
+            Assert.True(manage.IsSupportBluetooth());
+            BluetoothAdapter.DefaultAdapter.BondedDevices.Add(BluetoothAdapter.DefaultAdapter.GetRemoteDevice(board.Address));
+            Assert.True(manage.TestBondConnection());
+            WaitUntil(() => board.Connections.Length == 0);
         });
 
         [Fact]

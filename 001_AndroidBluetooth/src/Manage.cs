@@ -127,7 +127,15 @@ namespace Android_Bluetooth
                         if (device.Type == BluetoothDeviceType.Le)////BluetoothDeviceType.Le为低功耗蓝牙
                         {
                             BluetoothGatt bluetoothGatt = mBluetoothAdapter.GetRemoteDevice(device.Address).ConnectGatt(mActivity, false, new BluetoothGATTCallBack(mActivity), BluetoothTransports.Le);
-                            if (bluetoothGatt.GetService(Constans.ServiceUUID) != null)
+                            //连接后发现服务才有服务，最多等5秒
+                            for (int i = 0; i < 50 && bluetoothGatt.GetService(Constans.ServiceUUID) == null; i++)
+                            {
+                                Java.Lang.Thread.Sleep(100);
+                            }
+                            BluetoothGattService service = bluetoothGatt.GetService(Constans.ServiceUUID);
+                            //只是测试，关闭这个连接
+                            bluetoothGatt.Close();
+                            if (service != null)
                             {
                                 test = true;
                                 break;
@@ -188,6 +196,10 @@ namespace Android_Bluetooth
         {
             try
             {
+                if (Constans.BluetoothGatt != null)
+                {
+                    Constans.BluetoothGatt.Disconnect();
+                }
                 if (mBluetoothAdapter != null)
                 {
                     mBluetoothAdapter.Dispose();

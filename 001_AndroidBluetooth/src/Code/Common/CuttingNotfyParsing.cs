@@ -491,8 +491,8 @@ namespace Android_Bluetooth.Code.Common
 
             //获取上次升级成功序号
             var sjcgxhFlag = new byte[2];
-            sjcgxhFlag[0] = bytes[startIndex + 92];
-            sjcgxhFlag[1] = bytes[startIndex + 93];
+            sjcgxhFlag[0] = bytes[startIndex + 176];
+            sjcgxhFlag[1] = bytes[startIndex + 177];
             App.config.ShangCiShengJiChengGongXuHao = Number16To10(sjcgxhFlag);
 
             BluetoothEvent.OnMsgEventBlueReceiveData(serialPortData);
