@@ -63,6 +63,7 @@ namespace Android_SeriaPort.Tests
             Assert.Equal(Asset("3.5.0"), board.FlashImage);
             Assert.Equal(1, board.Registers[89]);
             Assert.Contains("toast: 升级成功", Log);
+            WaitUntil(() => Log.Contains("toast: 正在完成升级..."));
             Assert.Equal("18", SaveReadUserConfig.ReadUserConfig("LastSendPackgeCount", ""));
         });
 

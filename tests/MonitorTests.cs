@@ -124,5 +124,17 @@ namespace Android_SeriaPort.Tests
             Assert.Empty(board.Connections);
             Assert.False(Constans.IsConnection);
         });
+
+        [Fact]
+        public void AppEndsAfterSeventySecondsWithoutData() => Run(() =>
+        {
+            Phone.Phone phone = StartConnected();
+            Constans.TaskReadDataIsStop = true;
+            System.Threading.Thread.Sleep(1500);
+            CuttingNotfyParsing.strBlueDisconnectLastDateTime = DateTime.Now.AddSeconds(-71).ToString();
+            phone.Do("board off");
+            WaitUntil(() => phone.IsEnded);
+            Assert.Contains("toast: 连接已断开，正在重新连接...", Log);
+        });
     }
 }

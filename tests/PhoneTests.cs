@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using Android.Bluetooth;
 using Android.Runtime;
+using Android_Bluetooth;
 using Android_Common;
 using Android_Common.Model;
 using Xunit;
@@ -95,6 +97,18 @@ namespace Android_SeriaPort.Tests
             Assert.Contains("[BlueActivity]", screen);
             WaitFor(phone, "TextView tvBtName HYD-CUTTING-000001");
             WaitFor(phone, "TextView tvBtName HYD-CUTTING-000002");
+        });
+
+        [Fact]
+        public void LeavingTheScanListWithBackStopsTheScan() => Run(() =>
+        {
+            Phone.Phone phone = StartPhone();
+            phone.Do("tap ll_title_left");
+            WaitFor(phone, "TextView tvBtName HYD-CUTTING-000001");
+            Assert.Contains("[MainActivity]", phone.Do("back"));
+            ControllerBoard.All.Add(new ControllerBoard("C8:FD:19:00:00:03", "HYD-CUTTING-000003"));
+            System.Threading.Thread.Sleep(1500);
+            Assert.DoesNotContain(Constans.BlueDeviceLogList, device => device.Address == "C8:FD:19:00:00:03");
         });
     }
 }

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using Android.Bluetooth;
 using Android.Runtime;
@@ -127,6 +128,26 @@ namespace Android_SeriaPort.Tests
         });
 
         [Fact]
+        public void AWrongPasswordIsAskedForAgain() => Run(() =>
+        {
+            Phone.Phone phone = StartPhone();
+            phone.Do("tab 2");
+            phone.Do("tap Rl_internal_setting");
+            phone.Do("type edit_pwd 12345678");
+            phone.Do("tap btn_right");
+            phone.Do("tap btn_left");
+            Assert.Contains("EditText edit_pwd (请输入密码)", phone.Do("tap Rl_internal_setting"));
+            phone.Do("type edit_pwd 85225225");
+            Assert.Contains("[InternalActivity]", phone.Do("tap btn_right"));
+            phone.Do("tap bt_SetingReturn");
+            phone.Do("tap Rl_Manufacturer_Advanced_Settings");
+            phone.Do("type edit_pwd3 12345678");
+            phone.Do("tap btn_right");
+            phone.Do("tap btn_left");
+            Assert.Contains("EditText edit_pwd3", phone.Do("tap rl_ReburningTheBoardProgram"));
+        });
+
+        [Fact]
         public void AdvancedSettingsWriteTheCoefficients() => Run(() =>
         {
             Phone.Phone phone = StartConnected();
@@ -170,9 +191,11 @@ namespace Android_SeriaPort.Tests
         {
             Phone.Phone phone = StartConnected();
             phone.Do("tab 2");
+            Stopwatch watch = Stopwatch.StartNew();
             phone.Do("tap Rl_Ruler");
-            Assert.Equal(1, ControllerBoard.All[0].Registers[56]);
-            Assert.Contains("toast: 电子尺归零完成", Log);
+            Assert.True(watch.Elapsed.TotalSeconds < 3, "the tap held the screen");
+            WaitUntil(() => ControllerBoard.All[0].Registers[56] == 1);
+            WaitUntil(() => Log.Contains("toast: 电子尺归零完成"));
         });
 
         [Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Android.Runtime;
+using Android_SeriaPort.Code.MyMQTT;
 using Xunit;
 using static Android_SeriaPort.Tests.Isolated;
 using static Android_SeriaPort.Tests.PhoneTests;
@@ -90,6 +91,24 @@ namespace Android_SeriaPort.Tests
                 {
                     Phone.Phone phone = TapVersionUpdate(port);
                     WaitUntil(() => Log.Contains("toast: 当前已是最新版本：1.0.0"));
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        });
+
+        [Fact]
+        public void MqttConnectionIsNotReportedWhenConnectingFails() => Run(() =>
+        {
+            int port = FreePort();
+            using (Process server = StartServer(new byte[200], "1.0.0", port))
+            {
+                try
+                {
+                    Environment.SetEnvironmentVariable("APP_HTTPURL", "http://127.0.0.1:" + port + "/WCFService/MonitoringAndroidServices/");
+                    Assert.False(new MqttService("HYD-CUTTING-000001").Connection());
                 }
                 finally
                 {

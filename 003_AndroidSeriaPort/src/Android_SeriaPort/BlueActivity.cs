@@ -51,6 +51,13 @@ namespace Android_SeriaPort
         {
         }
 
+        protected override void OnDestroy()
+        {
+            //返回键或系统关闭时也停止扫描
+            Constans.Manage.ScanBluetoothDevice(false, scanCallback);
+            base.OnDestroy();
+        }
+
         private void Bt_SetingReturn_Click(object sender, EventArgs e)
         {
             Constans.Manage.ScanBluetoothDevice(false, scanCallback);

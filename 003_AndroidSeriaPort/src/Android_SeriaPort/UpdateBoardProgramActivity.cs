@@ -186,8 +186,12 @@ namespace Android_SeriaPort
                     SaveReadUserConfig.SaveUserConfig("SendPackgeType", str_version_Name);
                     BlueUpdateHYD.SendPackgeType = str_version_Name;
                     Task<string> task = BlueUpdateHYD.YmodemUpdateFile(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile) + "/" + str_version_Name + ".bin", content);
-                    bt_Confirm_Burning_OK.Text = GetString(Resource.String.ID_CompleteTheUpgrade);
-                    Toast.MakeText(this, GetString(Resource.String.ID_CompleteTheUpgrade), ToastLength.Short).Show();
+                    await task;
+                    RunOnUiThread(() =>
+                    {
+                        bt_Confirm_Burning_OK.Text = GetString(Resource.String.ID_CompleteTheUpgrade);
+                        Toast.MakeText(this, GetString(Resource.String.ID_CompleteTheUpgrade), ToastLength.Short).Show();
+                    });
                     App.AddRecprLog(GetString(Resource.String.ID_AdvancedManufacturer), Color.Gray);
                     str_Message_YmodemUpdateFile = task.Result;
                 });

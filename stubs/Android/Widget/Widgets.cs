@@ -1,4 +1,4 @@
-// Android 的替身：Android.Widget 中工程用到的控件、适配器和 Toast（Toast 打印出来）。
+// Android 的替身：Android.Widget 中工程用到的控件、适配器和 Toast（Toast 打印出来，只能在 UI 线程上创建）。
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -339,6 +339,11 @@ namespace Android.Widget
 
         private Toast(string text)
         {
+            //和 Android 一样：没有 Looper 的线程（线程池、binder 线程）上不能创建 Toast
+            if (!AndroidHost.IsMainThread)
+            {
+                throw new InvalidOperationException("Can't toast on a thread that has not called Looper.prepare()");
+            }
             this.text = text;
         }
 

@@ -72,7 +72,14 @@ namespace Android_SeriaPort.Code.MyMQTT
                                 Android_Common.App.AddRecprLog("网路连接异常，正在重试...", Color.Blue);
                                 EvenDisconnected("网路连接异常，正在重试...");
                             }
-                            await mqttClient.ConnectAsync(Options);
+                            try
+                            {
+                                await mqttClient.ConnectAsync(Options);
+                            }
+                            catch (Exception)
+                            {
+                                //连接失败，5秒后再试
+                            }
                         }
                         else
                         {
@@ -218,7 +225,7 @@ namespace Android_SeriaPort.Code.MyMQTT
                 WebService.LCService w = new WebService.LCService();
                 w.Timeout = 500;
                 string str = w.GetVersion();
-                mqttClient.ConnectAsync(Options);
+                mqttClient.ConnectAsync(Options).Wait();
                 IsConnection = true;
             }
             catch (Exception)

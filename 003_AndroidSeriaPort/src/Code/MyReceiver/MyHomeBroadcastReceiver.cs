@@ -59,7 +59,7 @@ namespace Android_SeriaPort.Code.MyReceiver
                 //自动重连接只持续1分钟  A计数5S 就说时5秒断开一次蓝牙就会弹退出
                 if (Constans.IsZhuDongDuanKai && Constans.IsLanYaJuLiDuanKai && douTotalSecond > 70)
                 {
-                    Task.Run(async () =>
+                    mActivity.RunOnUiThread(() =>
                     {
                         Toast.MakeText(this.mActivity, this.mActivity.GetString(Resource.String.TextReConntString), ToastLength.Short).Show();
                         mActivity.Finish();

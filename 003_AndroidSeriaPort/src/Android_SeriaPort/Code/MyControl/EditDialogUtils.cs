@@ -145,7 +145,7 @@ namespace Android_SeriaPort.Code.MyControl
 
         public EditDialogUtils setHintContent(string content)
         {
-            txt_content.Text = content;
+            txt_content.Hint = content;
             return this;
         }
 

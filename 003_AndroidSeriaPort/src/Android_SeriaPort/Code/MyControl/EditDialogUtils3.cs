@@ -144,7 +144,7 @@ namespace Android_SeriaPort.Code.MyControl
 
         public EditDialogUtils3 setHintContent(string content)
         {
-            txt_content3.Text = content;
+            txt_content3.Hint = content;
             return this;
         }
 

@@ -167,7 +167,7 @@ namespace Android_SeriaPort.Code.MyControl
 
         public TixingDialogUtils setHintContent(string content)
         {
-            txt_content.Text = content;
+            txt_content.Hint = content;
             return this;
         }
 

@@ -57,6 +57,11 @@ namespace Android_SeriaPort.Code.MyFragment
         private TextView mTvError;
         private TextView mTvError3;
         private TextView mTvError4;
+        /// <summary>
+        /// 密码已经输入正确，不用再输入
+        /// </summary>
+        private bool isPwdConfirmed = false;
+        private bool isPwd3Confirmed = false;
 
         public SetingFragment(MainActivity ac)
         {
@@ -217,7 +222,7 @@ namespace Android_SeriaPort.Code.MyFragment
         {
             EditDialogUtils dialogUtils = new EditDialogUtils(mActivity);
             dialogUtils.EventConfirmClick += EditDialog_EventConfirmClick2;
-            if (mEditPwd == null && mTvError == null)
+            if (!isPwdConfirmed)
             {
                 dialogUtils.builder().setTitle(Resource.String.Para_Tip).show();
             }
@@ -231,7 +236,7 @@ namespace Android_SeriaPort.Code.MyFragment
         private void EditDialog_EventConfirmClick2(Android.App.Dialog dialog)
         {
 
-            if (mEditPwd == null && mTvError == null)
+            if (mEditPwd != dialog.FindViewById<EditText>(Resource.Id.edit_pwd))
             {
                 mEditPwd = dialog.FindViewById<EditText>(Resource.Id.edit_pwd);
                 mTvError = dialog.FindViewById<TextView>(Resource.Id.tv_error);
@@ -246,6 +251,7 @@ namespace Android_SeriaPort.Code.MyFragment
             var pwd = mEditPwd.Text;
             if (pwd== "85225225")
             {
+                isPwdConfirmed = true;
                 Intent intent = new Intent(mActivity, typeof(ClearErrorlActivity));
                 intent.PutExtra("value", 11);
                 StartActivity(intent);
@@ -263,7 +269,7 @@ namespace Android_SeriaPort.Code.MyFragment
         {
             EditDialogUtils dialogUtils = new EditDialogUtils(mActivity);
             dialogUtils.EventConfirmClick += EditDialog_EventConfirmClick1;
-            if (mEditPwd == null && mTvError == null)
+            if (!isPwdConfirmed)
             {
                 dialogUtils.builder().setTitle(Resource.String.Para_Tip).show();
             }
@@ -277,7 +283,7 @@ namespace Android_SeriaPort.Code.MyFragment
         private void EditDialog_EventConfirmClick1(Android.App.Dialog dialog)
         {
 
-            if (mEditPwd == null && mTvError == null)
+            if (mEditPwd != dialog.FindViewById<EditText>(Resource.Id.edit_pwd))
             {
                 mEditPwd = dialog.FindViewById<EditText>(Resource.Id.edit_pwd);
                 mTvError = dialog.FindViewById<TextView>(Resource.Id.tv_error);
@@ -292,6 +298,7 @@ namespace Android_SeriaPort.Code.MyFragment
             var pwd = mEditPwd.Text;
             if (pwd == "85225225")
             {
+                isPwdConfirmed = true;
                 Intent intent = new Intent(mActivity, typeof(InternalActivity));
                 intent.PutExtra("value", 11);
                 StartActivity(intent);
@@ -308,7 +315,7 @@ namespace Android_SeriaPort.Code.MyFragment
 
         private void EditDialog_EventConfirmClick3(Android.App.Dialog dialog)
         {
-            if (mEditPwd3 == null && mTvError3 == null)
+            if (mEditPwd3 != dialog.FindViewById<EditText>(Resource.Id.edit_pwd3))
             {
                 mEditPwd3 = dialog.FindViewById<EditText>(Resource.Id.edit_pwd3);
                 mTvError3 = dialog.FindViewById<TextView>(Resource.Id.tv_error3);
@@ -323,6 +330,7 @@ namespace Android_SeriaPort.Code.MyFragment
             var pwd = mEditPwd3.Text;
             if (pwd == "68531046")
             {
+                isPwd3Confirmed = true;
                 Intent intent = new Intent(mActivity, typeof(AdvancedManufacturerActivity));
                 intent.PutExtra("value", 11);
                 StartActivity(intent);
@@ -341,7 +349,7 @@ namespace Android_SeriaPort.Code.MyFragment
         {
             EditDialogUtils3 dialogUtils = new EditDialogUtils3(mActivity);
             dialogUtils.EventConfirmClick += EditDialog_EventConfirmClick3;
-            if (mEditPwd3 == null && mTvError3 == null)
+            if (!isPwd3Confirmed)
             {
                 dialogUtils.builder().setTitle(Resource.String.click_here_to_save).show();
             }
@@ -355,7 +363,7 @@ namespace Android_SeriaPort.Code.MyFragment
 
         private void EditDialog_EventConfirmClick4(Android.App.Dialog dialog)
         {
-            if (mEditPwd3 == null && mTvError3 == null)
+            if (mEditPwd3 != dialog.FindViewById<EditText>(Resource.Id.edit_pwd3))
             {
                 mEditPwd3 = dialog.FindViewById<EditText>(Resource.Id.edit_pwd3);
                 mTvError3 = dialog.FindViewById<TextView>(Resource.Id.tv_error3);
@@ -370,6 +378,7 @@ namespace Android_SeriaPort.Code.MyFragment
             var pwd = mEditPwd3.Text;
             if (pwd == "68531046")
             {
+                isPwd3Confirmed = true;
                 Intent intent = new Intent(mActivity, typeof(UpdateBoardProgramActivity));
                 intent.PutExtra("value", 11);
                 StartActivity(intent);
@@ -557,7 +566,7 @@ namespace Android_SeriaPort.Code.MyFragment
         {
             EditDialogUtils dialogUtils = new EditDialogUtils(mActivity);
             dialogUtils.EventConfirmClick += EditDialog_EventConfirmClick;
-            if (mEditPwd == null && mTvError == null)
+            if (!isPwdConfirmed)
             {
                 dialogUtils.builder().setTitle(Resource.String.Para_Tip).show();
             }
@@ -571,7 +580,7 @@ namespace Android_SeriaPort.Code.MyFragment
         private void EditDialog_EventConfirmClick(Android.App.Dialog dialog)
         {
 
-            if (mEditPwd == null && mTvError == null)
+            if (mEditPwd != dialog.FindViewById<EditText>(Resource.Id.edit_pwd))
             {
                 mEditPwd = dialog.FindViewById<EditText>(Resource.Id.edit_pwd);
                 mTvError = dialog.FindViewById<TextView>(Resource.Id.tv_error);
@@ -586,6 +595,7 @@ namespace Android_SeriaPort.Code.MyFragment
             var pwd = mEditPwd.Text;
             if (pwd == "85225225")
             {
+                isPwdConfirmed = true;
                 Intent intent = new Intent(mActivity, typeof(FactoryActivity));
                 intent.PutExtra("value", 11);
                 StartActivity(intent);
@@ -745,7 +755,7 @@ namespace Android_SeriaPort.Code.MyFragment
         }
 
 
-        private void Rl_Ruler_Click(object sender, EventArgs e)
+        private async void Rl_Ruler_Click(object sender, EventArgs e)
         {
             if (Constans.IsConnection)
             {
@@ -767,7 +777,7 @@ namespace Android_SeriaPort.Code.MyFragment
                     await Task.Delay(100);
                     App.AddRecprLog(GetString(Resource.String.cmdca), Color.Gray);
                 });
-                Java.Lang.Thread.Sleep(4000);
+                await Task.Delay(4000);
                 Toast.MakeText(this.mActivity, GetString(Resource.String.cmdca), ToastLength.Short).Show();
             }
             else
@@ -780,7 +790,7 @@ namespace Android_SeriaPort.Code.MyFragment
         {
             EditDialogUtils3 dialogUtils = new EditDialogUtils3(mActivity);
             dialogUtils.EventConfirmClick += EditDialog_EventConfirmClick4;
-            if (mEditPwd3 == null && mTvError3 == null)
+            if (!isPwd3Confirmed)
             {
                 dialogUtils.builder().setTitle(Resource.String.click_here_to_save).show();
             }
