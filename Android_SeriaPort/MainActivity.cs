@@ -756,20 +756,20 @@ namespace Android_SeriaPort
                         try
                         {
                             //禁止主动设置，清空报警
-                            Constans.Manage.Write(59, 0x01); //停止 查询
+                            Constans.Manage.Write((int)CMD.MenuResetCommand, 0x01); //停止 查询
                             Thread.Sleep(300);
-                            Constans.Manage.Write(59, 0x01); //停止 查询
+                            Constans.Manage.Write((int)CMD.MenuResetCommand, 0x01); //停止 查询
                             Thread.Sleep(300);
-                            Constans.Manage.Write(59, 0x01); //停止 查询
+                            Constans.Manage.Write((int)CMD.MenuResetCommand, 0x01); //停止 查询
                             Thread.Sleep(300);
-                            Constans.Manage.Write(59, 0x01); //停止 查询
+                            Constans.Manage.Write((int)CMD.MenuResetCommand, 0x01); //停止 查询
                             Thread.Sleep(300);
 
-                            Constans.Manage.Write(99, 0x01); //停止 主动上传
+                            Constans.Manage.Write((int)CMD.ClearLightingWarning, 0x01); //停止 主动上传
                             Thread.Sleep(300);
-                            Constans.Manage.Write(99, 0x01); //停止 主动上传
+                            Constans.Manage.Write((int)CMD.ClearLightingWarning, 0x01); //停止 主动上传
                             Thread.Sleep(300);
-                            Constans.Manage.Write(99, 0x01); //停止 主动上传
+                            Constans.Manage.Write((int)CMD.ClearLightingWarning, 0x01); //停止 主动上传
                             Thread.Sleep(300);
 
                             foreach (var key in dicLastReminderTime.Keys.ToList())
