@@ -276,8 +276,8 @@ namespace Android_Bluetooth
             }
             ReceiveCharc.WriteType = GattWriteType.NoResponse;
             ReceiveCharc.SetValue(value);
-            var isActivateConnectionParameter = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
-            System.Console.WriteLine(isActivateConnectionParameter + "写入数据：" + builder);
+            var isWritten = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
+            System.Console.WriteLine(isWritten + "写入数据：" + builder);
         }
         public void Write(int Address, int Lenght, byte[] Temp)
         {
@@ -293,8 +293,8 @@ namespace Android_Bluetooth
             Constans.BluetoothGatt.RequestMtu(240);
             Java.Lang.Thread.Sleep(200);
             ReceiveCharc.SetValue(value);
-            var isActivateConnectionParameter = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
-            System.Console.WriteLine(isActivateConnectionParameter + "写入数据：" + builder);
+            var isWritten = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
+            System.Console.WriteLine(isWritten + "写入数据：" + builder);
         }
         public void WriteFlash(int Address, int Lenght, byte[] Temp, ref int myCrc)
         {
@@ -308,8 +308,8 @@ namespace Android_Bluetooth
             Constans.BluetoothGatt.RequestMtu(240);
             Java.Lang.Thread.Sleep(100);
             BluetoothGATTCallBack.gattCharacteristicStatic.SetValue(value);
-            var isActivateConnectionParameter = Constans.BluetoothGatt.WriteCharacteristic(BluetoothGATTCallBack.gattCharacteristicStatic);
-            System.Console.WriteLine(isActivateConnectionParameter + "写入数据：" + builder);
+            var isWritten = Constans.BluetoothGatt.WriteCharacteristic(BluetoothGATTCallBack.gattCharacteristicStatic);
+            System.Console.WriteLine(isWritten + "写入数据：" + builder);
         }
         public void WriteFlashDeviceClass(int Temp)
         {
@@ -323,8 +323,8 @@ namespace Android_Bluetooth
             Constans.BluetoothGatt.RequestMtu(240);
             Java.Lang.Thread.Sleep(100);
             BluetoothGATTCallBack.gattCharacteristicStatic.SetValue(value);
-            var isActivateConnectionParameter = Constans.BluetoothGatt.WriteCharacteristic(BluetoothGATTCallBack.gattCharacteristicStatic);
-            System.Console.WriteLine(isActivateConnectionParameter + "写入数据：" + builder);
+            var isWritten = Constans.BluetoothGatt.WriteCharacteristic(BluetoothGATTCallBack.gattCharacteristicStatic);
+            System.Console.WriteLine(isWritten + "写入数据：" + builder);
         }
         public void WriteFlashDeviceClass(byte[] Temp)
         {
@@ -340,8 +340,8 @@ namespace Android_Bluetooth
             Constans.BluetoothGatt.RequestMtu(240);
             Java.Lang.Thread.Sleep(200);
             ReceiveCharc.SetValue(value);
-            var isActivateConnectionParameter = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
-            System.Console.WriteLine(isActivateConnectionParameter + "写入数据：" + builder);
+            var isWritten = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
+            System.Console.WriteLine(isWritten + "写入数据：" + builder);
         }
         public void WriteFlashEnd(int Address, int Lenght, byte[] Temp)
         {
@@ -357,8 +357,8 @@ namespace Android_Bluetooth
             Constans.BluetoothGatt.RequestMtu(240);
             Java.Lang.Thread.Sleep(200);
             ReceiveCharc.SetValue(value);
-            var isActivateConnectionParameter = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
-            System.Console.WriteLine(isActivateConnectionParameter + "写入数据：" + builder);
+            var isWritten = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
+            System.Console.WriteLine(isWritten + "写入数据：" + builder);
         }
         public void WriteFile(int Address, int Lenght, byte[] Temp)
         {
@@ -374,8 +374,8 @@ namespace Android_Bluetooth
             Constans.BluetoothGatt.RequestMtu(240);
             Java.Lang.Thread.Sleep(200);
             ReceiveCharc.SetValue(value);
-            var isActivateConnectionParameter = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
-            System.Console.WriteLine(isActivateConnectionParameter + "写入数据：" + builder);
+            var isWritten = Constans.BluetoothGatt.WriteCharacteristic(ReceiveCharc);
+            System.Console.WriteLine(isWritten + "写入数据：" + builder);
         }
         public void SetTaskStatus()
         {

@@ -680,8 +680,8 @@ namespace Android_SeriaPort
                  Android.App.AlertDialog.Builder builder = new Android.App.AlertDialog.Builder(homeFragment.Context);
                  builder.SetTitle(Resource.String.Lab_TixingMessage);
                  builder.SetMessage(msg1);
-                 LayoutInflater dialogView = LayoutInflater.From(homeFragment.Context);
-                 View view = dialogView.Inflate(Resource.Layout.Dialog_tixing_info, null);
+                 LayoutInflater inflater = LayoutInflater.From(homeFragment.Context);
+                 View view = inflater.Inflate(Resource.Layout.Dialog_tixing_info, null);
                  builder.SetView(view);
                  builder.SetCancelable(false);
                  builder.SetPositiveButton("是", (sender, args) =>
@@ -744,8 +744,8 @@ namespace Android_SeriaPort
                 builder.SetTitle(Resource.String.Lab_TixingMessage);
                 string msg = GetString(Resource.String.Lab_IsClearReport);
                 builder.SetMessage(msg);
-                LayoutInflater dialogView = LayoutInflater.From(homeFragment.Context);
-                View view = dialogView.Inflate(Resource.Layout.Dialog_tixing_info, null);
+                LayoutInflater inflater = LayoutInflater.From(homeFragment.Context);
+                View view = inflater.Inflate(Resource.Layout.Dialog_tixing_info, null);
                 builder.SetView(view);
                 builder.SetCancelable(false);
                 builder.SetPositiveButton("是", (sender, args) =>

@@ -13,14 +13,14 @@ namespace Android_SeriaPort.Model
         public delegate void ClientCompleted<T>(T t, WebExceptionStatus Status);
         public static T GetApk<T>(Int64 FileStartIndex, Int64 FileEndIndex)
         {
-            var FileDataBase64 = Newtonsoft.Json.JsonConvert.SerializeObject(new ActionResult<AndroidApkInfo>(new AndroidApkInfo()
+            var json = Newtonsoft.Json.JsonConvert.SerializeObject(new ActionResult<AndroidApkInfo>(new AndroidApkInfo()
             {
                 FileEndIndex = FileEndIndex,
                 FileStartIndex = FileStartIndex,
                 FileDataBase64 = "",
             }));
 
-            string ret = Post(App.HttpUrl_GetApk, FileDataBase64);
+            string ret = Post(App.HttpUrl_GetApk, json);
             return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(ret);
         }
         public static T GetVersion<T>()

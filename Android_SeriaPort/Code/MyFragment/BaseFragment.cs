@@ -18,9 +18,9 @@ namespace Android_SeriaPort.Code.MyFragment
         }
 
 
-        public TitleBar InitTitleBar(BaseActivity view)
+        public TitleBar InitTitleBar(BaseActivity activity)
         {
-            _mTitleBar = view.FindViewById<TitleBar>(Resource.Id.m_titBar);
+            _mTitleBar = activity.FindViewById<TitleBar>(Resource.Id.m_titBar);
             return _mTitleBar;
         }
     }

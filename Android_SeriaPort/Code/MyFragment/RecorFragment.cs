@@ -37,8 +37,8 @@ namespace Android_SeriaPort.Code.MyFragment
                     {
                         try
                         {
-                            var txt_None = view.FindViewById<LinearLayout>(Resource.Id.layout_None);
-                            txt_None.Visibility = ViewStates.Gone;
+                            var layout_None = view.FindViewById<LinearLayout>(Resource.Id.layout_None);
+                            layout_None.Visibility = ViewStates.Gone;
                             rc_LogList = view.FindViewById<RecyclerView>(Resource.Id.rc_LogList);
                             var layoutManager = new LinearLayoutManager(view.Context);
                             rc_LogList.SetLayoutManager(layoutManager);

@@ -158,8 +158,8 @@ namespace Android_SeriaPort.Code.MyFragment
                         //设备型号调为“英控型”时，配镜类型莫夫认调为“近视”
                         view.FindViewById<TextView>(Resource.Id.tvDevice).Text = GetString(Resource.String.setting_Bigang);
 
-                        var CircularSubmitButton = mActivity.homeFragment.view.FindViewById<Android.Widget.ImageView>(Resource.Id.imgType);
-                        CircularSubmitButton.SetImageResource(Resource.Drawable.YK_Icon);
+                        var imgType = mActivity.homeFragment.view.FindViewById<ImageView>(Resource.Id.imgType);
+                        imgType.SetImageResource(Resource.Drawable.YK_Icon);
 
                         view.FindViewById<TextView>(Resource.Id.tvLensType).Text = GetString(Resource.String.Setting_NL);
                         App.config.LensTypeID = 0;
@@ -169,8 +169,8 @@ namespace Android_SeriaPort.Code.MyFragment
                         //设备型号调为“RS振”时，配镜类型默认调为“远视”
                         view.FindViewById<TextView>(Resource.Id.tvDevice).Text = GetString(Resource.String.setting_rstong);
 
-                        var CircularSubmitButton = mActivity.homeFragment.view.FindViewById<Android.Widget.ImageView>(Resource.Id.imgType);
-                        CircularSubmitButton.SetImageResource(Resource.Drawable.rs_icon);
+                        var imgType = mActivity.homeFragment.view.FindViewById<ImageView>(Resource.Id.imgType);
+                        imgType.SetImageResource(Resource.Drawable.rs_icon);
 
                         view.FindViewById<TextView>(Resource.Id.tvLensType).Text = GetString(Resource.String.Setting_PL);
                         App.config.LensTypeID = 1;
