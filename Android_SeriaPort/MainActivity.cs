@@ -168,7 +168,7 @@ namespace Android_SeriaPort
 
 
             TabLayout.Tab tabOne = tabLayout.NewTab();
-            tabOne.SetText(this.GetString((Resource.String.Lab_First)));
+            tabOne.SetText(this.GetString(Resource.String.Lab_First));
             tabOne.SetIcon(Resource.Mipmap.icon_yunxinglizhuangtai);
             tabLayout.AddTab(tabOne);//向TabLayout中添加一个Tab
             TabList.Add(tabOne);

@@ -41,12 +41,12 @@ namespace Android_SeriaPort.Code.MyControl
             this.paint.AntiAlias = true;//设置是否抗锯齿
             this.paint.Color = Color.Rgb(237, 237, 237);
             canvas.DrawColor(Color.Transparent);
-            this.paint.StrokeWidth = (float)this.ProgressStrokeWidth;
+            this.paint.StrokeWidth = this.ProgressStrokeWidth;
             this.paint.SetStyle(Paint.Style.Stroke);
-            this.oval.Left = (float)(this.ProgressStrokeWidth / 2);
-            this.oval.Top = (float)(this.ProgressStrokeWidth / 2);
-            this.oval.Right = (float)(width - this.ProgressStrokeWidth / 2);
-            this.oval.Bottom = (float)(height - this.ProgressStrokeWidth / 2);
+            this.oval.Left = this.ProgressStrokeWidth / 2;
+            this.oval.Top = this.ProgressStrokeWidth / 2;
+            this.oval.Right = width - this.ProgressStrokeWidth / 2;
+            this.oval.Bottom = height - this.ProgressStrokeWidth / 2;
             canvas.DrawArc(this.oval, -90.0f, 360f, false, this.paint);
             if (_TemperatureAlarmStatus == SeialPortData.TemperatureAlarmStatus.None)
             {
@@ -60,15 +60,15 @@ namespace Android_SeriaPort.Code.MyControl
             {
                 this.paint.Color = Color.Rgb(255, 162, 0);
             }
-            canvas.DrawArc(this.oval, -90.0f, (float)this.Progress / (float)this.MaxProgress * 360f, false, this.paint);
+            canvas.DrawArc(this.oval, -90.0f, this.Progress / this.MaxProgress * 360f, false, this.paint);
             this.paint.Color = Color.Rgb(128, 128, 128);
             this.paint.StrokeWidth = 1f;
             string text = Progress.ToString() + "°C";
             int textHeight = height /4;
-            this.paint.TextSize = (float)textHeight;
+            this.paint.TextSize = textHeight;
             int textWidth = (int)this.paint.MeasureText(text, 0, text.Length);
             this.paint.SetStyle(Paint.Style.Fill);
-            canvas.DrawText(text, (float)(width / 2 - textWidth / 2), (float)(height / 2 + textHeight / 2-25), this.paint);
+            canvas.DrawText(text, width / 2 - textWidth / 2, height / 2 + textHeight / 2-25, this.paint);
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Android_SeriaPort.Code.MyControl
         public delegate void ConfirmTixingClick(Dialog dialog, string msg);
 
         private Context mContext;
-        private global::Android.Views.Display display;
+        private Display display;
         private Dialog dialog;
         private LinearLayout lLayout_content;
 
