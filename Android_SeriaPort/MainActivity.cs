@@ -77,10 +77,10 @@ namespace Android_SeriaPort
         public static int intGuangMinB_Limit_YuJing = 0;//光敏B温度极限预警
         public static int intGuangMinB_ZhengChang = 0;//光敏B正常
 
-        public static int intChuanGanQi_BaoJing = 0;  //班长超负峰值探测信息
-        public static int intChuanGanQi_YuJing = 0;  //班长超负峰值探测信息
-        public static int intChuanGanQi_ZhengChang = 0;  //班长超负峰值探测信息
-        public static int intChuanGanQi_Error_BaoJing = 0;  //班长超负峰值探测信息
+        public static int intChuanGanQi_BaoJing = 0;  //传感器超负峰值探测信息
+        public static int intChuanGanQi_YuJing = 0;  //传感器超负峰值探测信息
+        public static int intChuanGanQi_ZhengChang = 0;  //传感器超负峰值探测信息
+        public static int intChuanGanQi_Error_BaoJing = 0;  //传感器超负峰值探测信息
 
         public static int intQiangTiWenDu_ZhengChang = 0;//腔体温度极限预警
         public static int intQiangTiShiDu_ZhengChang = 0;//腔体湿度监测
@@ -159,7 +159,7 @@ namespace Android_SeriaPort
             TabLayout tabLayout = FindViewById<TabLayout>(Resource.Id.tabLayout);
 
 
-            //设置依赖疏通剂的文字显示
+            //设置“无需Y线”的文字显示
             string strTitleNoDependOnYline = this.GetString(Resource.String.Lab_TitleNoDependOnYline);
             TextView tv_titleNoDependOnYline = FindViewById<TextView>(Resource.Id.tv_titleNoDependOnYline);
 
@@ -476,13 +476,13 @@ namespace Android_SeriaPort
             }
 
 
-            //【2】终端校准温度报警
+            //【2】准直温度报警
             if (data.IsZhunZhiProtectiveAlarm == SeialPortData.TemperatureAlarmStatus.Fault)
             {
                 if (intZhunZhi_Protective_Error_BaoJing == 0)
                 {
                     intZhunZhi_Protective_Error_BaoJing = 1;
-                    App.AddRecprLog(this.GetString(Resource.String.Lab_ZhunZhi_Protective_Fault), Color.DarkGray);//终端校准保护温度故障
+                    App.AddRecprLog(this.GetString(Resource.String.Lab_ZhunZhi_Protective_Fault), Color.DarkGray);//准直保护温度故障
                 }
             }
             else
@@ -495,11 +495,11 @@ namespace Android_SeriaPort
             {
                 data.IsZhunZhiFirst = false;
                 string strLog = this.GetString(Resource.String.Lab_ZhunZhi_Protective_BaoJing);
-                App.AddRecprLog(strLog, Color.Red); //校正保护温度首次报警显示
+                App.AddRecprLog(strLog, Color.Red); //准直保护温度首次报警显示
             }
             else
             {
-                //终端校准保护温度极限报警
+                //准直保护温度极限报警
                 if (data.ZhunZhiBaohuTemperature >= intZhunZhiProtective_BaoJing || data.IsZhunZhiProtectiveAlarm == SeialPortData.TemperatureAlarmStatus.AbnormalSevere)
                 {
                     if (intZhunZhi_Protective_Limit_BaoJing == 0)
@@ -513,7 +513,7 @@ namespace Android_SeriaPort
                     TiXing(msg, 3);
                 }
 
-                //终端校准保护温度极限预警
+                //准直保护温度极限预警
                 if (data.ZhunZhiBaohuTemperature >= intZhunZhiProtective_YuJing && data.ZhunZhiBaohuTemperature < intZhunZhiProtective_BaoJing)
                 {
                     if (intZhunZhi_Protective_Limit_YuJing == 0)
@@ -525,7 +525,7 @@ namespace Android_SeriaPort
                     }
                 }
 
-                //终端校准保护温度极限正常
+                //准直保护温度极限正常
                 if (data.ZhunZhiBaohuTemperature < intZhunZhiProtective_YuJing)
                 {
                     if (intZhunZhi_Protective_Limit_ZhengChang == 0)

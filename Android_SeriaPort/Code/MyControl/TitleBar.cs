@@ -36,7 +36,7 @@ namespace Android_SeriaPort.Code.MyControl
 
         private Activity activity;
 
-        private LinearLayout ll_title_left;//左侧振荡层
+        private LinearLayout ll_title_left;//左侧按钮布局
         private TextView mBackBtn;//返回文字
         private TextView mRightBtn;//右侧文字
         private ImageView iv_title_left;

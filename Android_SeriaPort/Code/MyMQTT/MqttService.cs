@@ -98,7 +98,7 @@ namespace Android_SeriaPort.Code.MyMQTT
             mqttClient.ConnectedAsync += async request =>
             {
                 if (receivedHandler != null)
-                    mqttClient.ApplicationMessageReceivedAsync -= receivedHandler;//与原来一样只保留一个接收处理
+                    mqttClient.ApplicationMessageReceivedAsync -= receivedHandler;//只保留一个接收处理
                 receivedHandler = c =>
                 {
                     string recv_topic = c.ApplicationMessage.Topic;
