@@ -64,15 +64,18 @@ namespace Android_Common
         /// <param name="NoValueContent">新增的报警文字</param>
         public static void AddRecprLog(string Content, Color color, string NoValueContent)
         {
-            if (RecprdLogList.Where(s => s.Content == Content && s.CreateTime.ToString("yyyyMMddHHmmss") == DateTime.Now.ToString("yyyyMMddHHmmss")).Count() == 0)
+            lock (RecprdLogList)
             {
-                RecprdLogList.Add(new RecprdLogInfo()
+                if (RecprdLogList.Where(s => s.Content == Content && s.CreateTime.ToString("yyyyMMddHHmmss") == DateTime.Now.ToString("yyyyMMddHHmmss")).Count() == 0)
                 {
-                    Color = color,
-                    Content = Content,
-                    CreateTime = DateTime.Now
-                });
+                    RecprdLogList.Add(new RecprdLogInfo()
+                    {
+                        Color = color,
+                        Content = Content,
+                        CreateTime = DateTime.Now
+                    });
                 
+                }
             }
         }
                 

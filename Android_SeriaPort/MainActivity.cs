@@ -283,7 +283,10 @@ namespace Android_SeriaPort
             intChouTi_BaoJing = 0;
             intJieChu_BaoJing = 0;
 
-            App.RecprdLogList.Clear();
+            lock (App.RecprdLogList)
+            {
+                App.RecprdLogList.Clear();
+            }
         }
         #endregion
 

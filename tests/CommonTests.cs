@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.Graphics;
 using Android_Common;
 using Android_Common.Model;
@@ -29,6 +30,26 @@ namespace Android_SeriaPort.Tests
             Thread.Sleep(1000);
             App.AddRecprLog("切割保护镜报警", Color.Red);
             Assert.Equal(3, App.RecprdLogList.Count);
+        }
+
+        [Fact]
+        public void AlarmLogKeepsEveryEntryLoggedFromTwoThreadsAtOnce()
+        {
+            // 读取线程和界面线程同时记日志
+            App.RecprdLogList.Clear();
+            Task other = Task.Run(() =>
+            {
+                for (int i = 0; i < 5000; i++)
+                {
+                    App.AddRecprLog("读取线程" + i, Color.Red);
+                }
+            });
+            for (int i = 0; i < 5000; i++)
+            {
+                App.AddRecprLog("界面线程" + i, Color.Gray);
+            }
+            other.Wait();
+            Assert.Equal(10000, App.RecprdLogList.Count);
         }
 
         [Fact]

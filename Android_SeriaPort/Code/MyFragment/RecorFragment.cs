@@ -70,7 +70,10 @@ namespace Android_SeriaPort.Code.MyFragment
 
                 if (Android_Common.App.RecprdLogList.Count > 200)
                 {
-                    Android_Common.App.RecprdLogList.Clear();
+                    lock (Android_Common.App.RecprdLogList)
+                    {
+                        Android_Common.App.RecprdLogList.Clear();
+                    }
                 }
             }
         }
