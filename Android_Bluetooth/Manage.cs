@@ -87,7 +87,7 @@ namespace Android_Bluetooth
             bool isGPSOK = locationManager.IsProviderEnabled(LocationManager.GpsProvider);
             //通过WLAN或移动网络(3G/2G)确定的位置（也称作AGPS，辅助GPS定位。主要用于在室内或遮盖物（建筑群或茂密的深林等）密集的地方定位）
             bool isNetworkProvider = locationManager.IsProviderEnabled(LocationManager.NetworkProvider);
-            return isNetworkProvider;
+            return isGPSOK || isNetworkProvider;
         }
         /// <summary>
         /// 打开位置服务
@@ -144,8 +144,9 @@ namespace Android_Bluetooth
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                System.Console.WriteLine("测试蓝牙连接出错：" + e.Message);
             }
             return test;
         }
@@ -254,7 +255,7 @@ namespace Android_Bluetooth
                 {
                     byte[] value1 = Encoding.ASCII.GetBytes(et_BluetoothName);
                     Constans.Manage.Write(0x44, 0x09, value1);//02/01 设置蓝牙名称
-                    Task.Delay(100);
+                    Task.Delay(100).Wait();
                     return true;
                 }
             }

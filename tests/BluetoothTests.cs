@@ -104,11 +104,16 @@ namespace Android_SeriaPort.Tests
         {
             AndroidHost.DataDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(AndroidHost.DataDir);
+            CuttingNotfyParsing.SaveAllBluetoothNameInfo("HYD-CUTTING-000003", "HYD-CUTTING-000003");
+            Assert.Equal("HYD-CUTTING-000003:HYD-CUTTING-000003;", SaveReadUserConfig.ReadUserConfig("AllBluetoothNameInfo", ""));
             CuttingNotfyParsing.SaveAllBluetoothNameInfo("HYD-CUTTING-000001", "HYD-CUTTING-NEW001");
             Assert.Equal("HYD-CUTTING-NEW001", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000001"));
             CuttingNotfyParsing.SaveAllBluetoothNameInfo("HYD-CUTTING-NEW001", "HYD-CUTTING-NEW002");
             Assert.Equal("HYD-CUTTING-NEW002", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000001"));
             Assert.Equal("", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000002"));
+            CuttingNotfyParsing.SaveAllBluetoothNameInfo("HYD-CUTTING-000003", "HYD-CUTTING-NEW003");
+            Assert.Equal("HYD-CUTTING-NEW003", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000003"));
+            Assert.Equal("HYD-CUTTING-NEW002", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000001"));
         });
     }
 }

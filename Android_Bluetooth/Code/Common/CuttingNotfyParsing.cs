@@ -767,7 +767,7 @@ namespace Android_Bluetooth.Code.Common
                             || strOldBluetoothName == strWhenConnectedBluetoothName
                             || strOldBluetoothName == str_BluetoothName)
                         {
-                            string str_tmpBluetoothList = ls2[0].Replace(strWhenConnectedBluetoothName + ",", "").Replace(str_BluetoothName + ",", "");
+                            string str_tmpBluetoothList = string.Concat(listName.Where(s => s.Length > 0 && s != strWhenConnectedBluetoothName && s != str_BluetoothName).Select(s => s + ","));
                             str_tmpBluetoothList += strWhenConnectedBluetoothName + ",";
                             str_tmpBluetoothList += str_BluetoothName + ",";
                             str_tmpBluetoothList += ":" + str_BluetoothName + ";";
@@ -798,7 +798,7 @@ namespace Android_Bluetooth.Code.Common
             else
             {
                 //没存过  
-                if (strAllBluetoothNameInfo == str_BluetoothName)
+                if (strWhenConnectedBluetoothName == str_BluetoothName)
                 {
                     SaveReadUserConfig.SaveUserConfig("AllBluetoothNameInfo", strWhenConnectedBluetoothName + ":" + str_BluetoothName + ";");
                 }
