@@ -32,6 +32,7 @@ namespace Android_SeriaPort
         public override void InitUI()
         {
             bt_IntSetingOK = FindViewById<Button>(Resource.Id.bt_IntSetingOK);
+            bt_IntSetingOK.Enabled = false;//读取完成后才能设置
             bt_IntSetingReturn = FindViewById<Button>(Resource.Id.bt_IntSetingReturn);
             Task.Run(async () =>
             {
@@ -46,6 +47,7 @@ namespace Android_SeriaPort
                 this.RunOnUiThread(() =>
                 {
                     bt_IntSetingReturn.Click += Bt_IntSetingReturn_Click;
+                    bt_IntSetingOK.Enabled = true;
                     et_TemperatureCoefficientCuttingProtectiveMirror = FindViewById<EditText>(Resource.Id.et_TemperatureCoefficientCuttingProtectiveMirror);
                     et_TemperatureCoefficientCollimatorProtectiveMirror = FindViewById<EditText>(Resource.Id.et_TemperatureCoefficientCollimatorProtectiveMirror);
                     et_Temperature_Down_Protection_For_Stray_Pollution = FindViewById<EditText>(Resource.Id.et_Temperature_Down_Protection_For_Stray_Pollution);
@@ -79,6 +81,17 @@ namespace Android_SeriaPort
                         bt_IntSetingOK.Text = GetString(Resource.String.ID_ToSetTheaAalarmstatus);
                         Toast.MakeText(this, GetString(Resource.String.ID_ToSetTheaAalarmstatus), ToastLength.Short).Show();
                     });
+                    if (!decimal.TryParse(et_TemperatureCoefficientCuttingProtectiveMirror.Text, out _) || !decimal.TryParse(et_TemperatureCoefficientCollimatorProtectiveMirror.Text, out _)
+                        || !decimal.TryParse(et_Temperature_Down_Protection_For_Stray_Pollution.Text, out _) || !decimal.TryParse(et_Basic_value_of_pollution_coefficient.Text, out _))
+                    {
+                        this.RunOnUiThread(() =>
+                        {
+                            bt_IntSetingOK.Enabled = true;
+                            bt_IntSetingOK.Text = GetString(Resource.String.ConfirmSet);
+                            Toast.MakeText(this, GetString(Resource.String.String_NumberErro), ToastLength.Short).Show();
+                        });
+                        return;
+                    }
                     int TemperatureCoefficientCuttingProtectiveMirror = Convert.ToInt32(Convert.ToDecimal(et_TemperatureCoefficientCuttingProtectiveMirror.Text) * 100);
                     if (TemperatureCoefficientCuttingProtectiveMirror != App.config.TemperatureCoefficientCuttingProtectiveMirror)
                     {

@@ -60,6 +60,7 @@ namespace Android_SeriaPort
         public override void InitUI()
         {
             bt_OK = FindViewById<Button>(Resource.Id.bt_OK);
+            bt_OK.Enabled = false;//读取完成后才能保存
             Task.Run(async () =>
             {
                 Constans.RealAll = true;
@@ -105,6 +106,7 @@ namespace Android_SeriaPort
                     et_BluetoothName = FindViewById<EditText>(Resource.Id.et_BluetoothName);
                     et_BluetoothName.Hint = App.config.BluetoothName;
                     et_BluetoothName.Text = App.config.BluetoothName;
+                    bt_OK.Enabled = true;
                 });
             });
         }
@@ -172,6 +174,17 @@ namespace Android_SeriaPort
                         });
                         return;
                     }
+                    if (!int.TryParse(et_QieGeProtectiveTemp_BaoJing.Text, out _) || !int.TryParse(et_QieGeProtectiveTemp_YuJing.Text, out _)
+                        || !int.TryParse(et_ZhunZhiProtectiveTemp_BaoJing.Text, out _) || !int.TryParse(et_ZhunZhiProtectiveTemp_YuJing.Text, out _))
+                    {
+                        RunOnUiThread(() =>
+                        {
+                            bt_OK.Enabled = true;
+                            bt_OK.Text = GetString(Resource.String.String_Save);
+                            Toast.MakeText(this, GetString(Resource.String.String_NumberErro), ToastLength.Short).Show();
+                        });
+                        return;
+                    }
                     string cardVersion = Android_Common.App.config.CardVersion.Replace(".", "").Replace(",", "").Replace("型号错误", "");
                     int ver = Convert.ToInt32(cardVersion);
                     if (Android_Common.App.config.DeviceClassID != 1 && ver >= 350)
@@ -195,11 +208,14 @@ namespace Android_SeriaPort
                         isChangeBluetoothName = Constans.Manage.WriteBluetoothName(et_BluetoothName.Text);
                         await Task.Delay(1000);
 
-                        //更新配置文件中的蓝牙名称
-                        App.config.BluetoothName = et_BluetoothName.Text;
-                        //保存蓝牙名称到配置文件、
-                        string cBluetoothName = SaveReadUserConfig.ReadUserConfig("WhenConnectedBluetoothName", "");
-                        CuttingNotfyParsing.SaveAllBluetoothNameInfo(cBluetoothName,et_BluetoothName.Text);
+                        //写入成功才更新配置文件中的蓝牙名称
+                        if (isChangeBluetoothName)
+                        {
+                            App.config.BluetoothName = et_BluetoothName.Text;
+                            //保存蓝牙名称到配置文件、
+                            string cBluetoothName = SaveReadUserConfig.ReadUserConfig("WhenConnectedBluetoothName", "");
+                            CuttingNotfyParsing.SaveAllBluetoothNameInfo(cBluetoothName,et_BluetoothName.Text);
+                        }
                     }
 
                     //切割保护温度-报警值。

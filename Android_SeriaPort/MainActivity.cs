@@ -316,6 +316,7 @@ namespace Android_SeriaPort
         #endregion
 
         BlueReceiver blueReceiver;
+        NerworkReceiver myNetReceiver;
         #region 绑定广播
         /// <summary>
         /// 绑定广播
@@ -331,7 +332,7 @@ namespace Android_SeriaPort
             // 监听来自网络的消息
             IntentFilter intentFilter = new IntentFilter();
             intentFilter.AddAction("android.net.conn.CONNECTIVITY_CHANGE");
-            NerworkReceiver myNetReceiver = new NerworkReceiver();
+            myNetReceiver = new NerworkReceiver();
             RegisterReceiver(myNetReceiver, intentFilter);
         }
         #endregion
@@ -344,6 +345,10 @@ namespace Android_SeriaPort
         {
             //注销广播
             UnregisterReceiver(blueReceiver);
+            UnregisterReceiver(myNetReceiver);
+            //注销数据委托
+            Constans.BluetoothEvent.msgEventBlueReceiveData -= MsgDataEvent_msgEventBlueReceiveData;
+            Constans.BluetoothEvent.msgEventBlueSendData -= MsgDataEvent_msgEventBlueSendData;
             base.OnDestroy();
         }
         #endregion
@@ -775,21 +780,29 @@ namespace Android_SeriaPort
                             Constans.Manage.Write((int)CMD.ClearLightingWarning, 0x01); //停止 主动上传
                             Thread.Sleep(300);
 
-                            foreach (var key in dicLastReminderTime.Keys.ToList())
+                            //提醒事项只在UI线程上修改
+                            RunOnUiThread(() =>
                             {
-                                if (key == strIndexChuFa)
+                                foreach (var key in dicLastReminderTime.Keys.ToList())
                                 {
-                                    dicLastReminderTime[key] = "";
-                                    dicChoiceReminderTime[key] = "";
-                                    dicClearReminderTime[key] = "";
+                                    if (key == strIndexChuFa)
+                                    {
+                                        dicLastReminderTime[key] = "";
+                                        dicChoiceReminderTime[key] = "";
+                                        dicClearReminderTime[key] = "";
+                                    }
                                 }
-                            }
+                            });
                             //清空报警缓存
                             App.AddRecprLog(GetString(Resource.String.Lab_LogInfoBackToZero), Color.Gray);
                         }
                         catch (Exception e)
                         {
                             Constans.TaskReadDataIsStop = false;
+                            RunOnUiThread(() =>
+                            {
+                                Toast.MakeText(this, GetString(Resource.String.cmdc), ToastLength.Short).Show();
+                            });
                         }
                     });
 

@@ -189,6 +189,16 @@ namespace Android_SeriaPort
                     await task;
                     RunOnUiThread(() =>
                     {
+                        if (BlueUpdateHYD.UpdateSucessed != "1")
+                        {
+                            //烧录失败：显示原因，可以重新烧录
+                            timerUpdatePercent.Stop();
+                            timerUpdatePercentEnd.Stop();
+                            bt_Confirm_Burning_OK.Enabled = true;
+                            bt_Confirm_Burning_OK.Text = GetString(Resource.String.Confirm_Burning);
+                            Toast.MakeText(this, task.Result, ToastLength.Short).Show();
+                            return;
+                        }
                         bt_Confirm_Burning_OK.Text = GetString(Resource.String.ID_CompleteTheUpgrade);
                         Toast.MakeText(this, GetString(Resource.String.ID_CompleteTheUpgrade), ToastLength.Short).Show();
                     });
@@ -198,7 +208,19 @@ namespace Android_SeriaPort
             }
             catch (Exception ee)
             {
+                timerUpdatePercent.Stop();
+                timerUpdatePercentEnd.Stop();
+                bt_Confirm_Burning_OK.Enabled = true;
+                bt_Confirm_Burning_OK.Text = GetString(Resource.String.Confirm_Burning);
+                Toast.MakeText(this, ee.Message, ToastLength.Short).Show();
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            //离开时停止刷新进度；完成升级的计时器在升级成功后自己停止
+            timerUpdatePercent?.Dispose();
+            base.OnDestroy();
         }
 
         private void bt_Confirm_Clear_LastData_Click(object sender, EventArgs e)
@@ -235,7 +257,7 @@ namespace Android_SeriaPort
         {
             Task.Run(async () =>
             {
-                this.RunOnUiThread(() =>
+                this.RunOnUiThread(async () =>
                 {
                     if (BlueUpdateHYD.UpdatePercent >= 100)
                     {
@@ -256,7 +278,7 @@ namespace Android_SeriaPort
                             Toast.MakeText(this, GetString(Resource.String.ID_UpgradeSuccessfully), ToastLength.Short).Show();
                             Java.Lang.Thread.Sleep(100);
                             timerUpdatePercentEnd.Enabled = false;
-                            Java.Lang.Thread.Sleep(3000);
+                            await Task.Delay(3000);
                             this.FinishAffinity();
                         }
                     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
@@ -59,12 +60,28 @@ namespace Android_SeriaPort.Tests
             Assert.Empty(board.FlashPackages);
             Assert.Contains("EditText et_BoardUpdateIntroduct V3.5.0", phone.Do("pick sp_BoardNumber 3"));
             phone.Do("tap bt_Confirm_Burning_OK");
-            WaitUntil(() => phone.IsEnded, 30);
+            WaitUntil(() => Log.Contains("toast: 升级成功"), 30);
+            Stopwatch watch = Stopwatch.StartNew();
+            phone.Do("screen");
+            Assert.True(watch.Elapsed.TotalSeconds < 2, "the success held the screen");
+            WaitUntil(() => phone.IsEnded);
             Assert.Equal(Asset("3.5.0"), board.FlashImage);
             Assert.Equal(1, board.Registers[89]);
             Assert.Contains("toast: 升级成功", Log);
             WaitUntil(() => Log.Contains("toast: 正在完成升级..."));
             Assert.Equal("18", SaveReadUserConfig.ReadUserConfig("LastSendPackgeCount", ""));
+        });
+
+        [Fact]
+        public void AFailedBurnShowsWhyItFailed() => Run(() =>
+        {
+            Phone.Phone phone = OpenReburnScreen();
+            ControllerBoard.All[0].LoseFrames = 1000;
+            phone.Do("pick sp_BoardNumber 3");
+            phone.Do("tap bt_Confirm_Burning_OK");
+            WaitUntil(() => Log.Contains("toast: 第1包发送失败"), 15);
+            Assert.Contains("Button bt_Confirm_Burning_OK 确认烧录", phone.Do("screen"));
+            Assert.DoesNotContain("toast: 正在完成升级...", Log);
         });
 
         [Fact]

@@ -60,6 +60,12 @@ namespace Android_SeriaPort.Tests
         public void AlarmRemindsAndClearingWritesTheResetRegisters() => Run(() =>
         {
             Phone.Phone phone = StartConnected();
+            phone.Do("tab 2");
+            phone.Do("tap Rl_language");
+            phone.Do("tap tv_en");
+            phone.Do("tab 2");
+            phone.Do("tap Rl_language");
+            phone.Do("tap tv_cn");
             phone.Do("board 12 750");
             WaitFor(phone, "message: 准直保护镜温度：75℃");
             phone.Do("press positive");
@@ -101,9 +107,10 @@ namespace Android_SeriaPort.Tests
             Phone.Phone phone = StartConnected();
             phone.Do("wait 2");
             phone.Do("board off");
-            string screen = WaitFor(phone, "TextView tv_title_left 已断开", 20);
+            WaitUntil(() => Log.Contains("toast: 连接已断开，正在重新连接..."), 20);
+            Assert.Single(Log.Split('\n'), line => line.StartsWith("toast: 连接已断开"));
+            string screen = WaitFor(phone, "TextView tv_title_left 已断开");
             Assert.Contains("TextView txtQieGeProtectiveAlarm -- [Gray]", screen);
-            Assert.Contains("toast: 连接已断开，正在重新连接...", Log);
             phone.Do("board on");
             WaitFor(phone, "TextView txtQieGeProtectiveAlarm 25.0℃", 10);
             WaitFor(phone, "TextView tv_title_left 已连接");

@@ -5,6 +5,7 @@ using Android.Runtime;
 using Android_Bluetooth;
 using Android_Common;
 using Android_Common.Model;
+using Google.Android.Material.Tabs;
 using Xunit;
 using static Android_SeriaPort.Tests.Isolated;
 
@@ -73,6 +74,11 @@ namespace Android_SeriaPort.Tests
             Assert.Contains("[MainActivity]", screen);
             Assert.Contains("TitleBar titlebar", screen);
             Assert.Contains("TabLayout tabLayout [运行状态] 报警记录 设置", screen);
+            phone.Do("tab 2");
+            phone.Do("tab 0");
+            TabLayout tabs = AndroidHost.TopActivity.FindViewById<TabLayout>(Resource.Id.tabLayout);
+            Assert.Equal(Resource.Mipmap.ic_shebei, tabs.GetTabAt(0).Icon);
+            Assert.Equal(Resource.Mipmap.ic_guifang, tabs.GetTabAt(2).Icon);
             ConfigModel kept = new ObjectSerialize<ConfigModel>(Path.Combine(AndroidHost.DataDir, "files", "Config.xml")).Deserialize();
             Assert.Equal(0, kept.LanguageID);
         });

@@ -68,6 +68,11 @@ namespace Android_SeriaPort.Tests
             WaitFor(phone, "TextView tv_LogContent 报警已清除 [Gray]", 15);
             Assert.Contains("TextView tv_LogContent 已取消清除报警 [Gray]", phone.Print());
             Assert.Contains("toast: 报警已清除", Log);
+            phone.Do("tab 2");
+            phone.Do("tap Rl_Clear_Alarm");
+            phone.Do("press positive");
+            phone.Do("board off");
+            WaitUntil(() => Log.Contains("toast: 设备未连接"));
         });
 
         [Fact]
@@ -83,8 +88,14 @@ namespace Android_SeriaPort.Tests
             Assert.Contains("EditText edit_pwd (请输入密码)", screen);
             phone.Do("type edit_pwd 85225225");
             phone.Do("tap btn_right");
+            phone.Do("tap bt_OK");
             WaitFor(phone, "EditText et_BluetoothName HYD-CUTTING-000001");
+            Assert.Contains("error: bt_OK does not respond to a tap", Log);
             Assert.Contains("EditText et_QieGeProtectiveTemp_BaoJing 70", phone.Print());
+            phone.Do("type et_QieGeProtectiveTemp_BaoJing 6a");
+            phone.Do("tap bt_OK");
+            WaitUntil(() => Log.Contains("toast: 请输入有效的数字"));
+            Assert.Equal(700, board.Registers[40]);
             phone.Do("type et_QieGeProtectiveTemp_BaoJing 65");
             phone.Do("type et_ZhunZhiProtectiveTemp_YuJing 45");
             phone.Do("tap bt_OK");
@@ -114,6 +125,23 @@ namespace Android_SeriaPort.Tests
             Assert.Equal("HYD-CUTTING-NEW001", board.Name);
             Assert.Contains("toast: 蓝牙名称已修改，请重新连接", Log);
             Assert.Equal("HYD-CUTTING-NEW001", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000001"));
+        });
+
+        [Fact]
+        public void FactoryBluetoothNameIsNotKeptWhenTheBoardIsLostBeforeTheWrite() => Run(() =>
+        {
+            Phone.Phone phone = StartConnected();
+            phone.Do("tab 2");
+            phone.Do("tap Rl_factory_setting");
+            phone.Do("type edit_pwd 85225225");
+            phone.Do("tap btn_right");
+            WaitFor(phone, "EditText et_BluetoothName HYD-CUTTING-000001");
+            phone.Do("type et_BluetoothName HYD-CUTTING-NEW001");
+            phone.Do("tap bt_OK");
+            phone.Do("board off");
+            WaitFor(phone, "[MainActivity]", 10);
+            Assert.Equal("HYD-CUTTING-000001", App.config.BluetoothName);
+            Assert.Equal("HYD-CUTTING-000001", CuttingNotfyParsing.CheckScanDeviceNameAndReturnNewBluetoothName("HYD-CUTTING-000001"));
         });
 
         [Fact]
@@ -156,8 +184,13 @@ namespace Android_SeriaPort.Tests
             phone.Do("tap Rl_Manufacturer_Advanced_Settings");
             phone.Do("type edit_pwd3 68531046");
             phone.Do("tap btn_right");
+            phone.Do("tap bt_IntSetingOK");
             WaitFor(phone, "EditText et_TemperatureCoefficientCuttingProtectiveMirror 1.00");
+            Assert.Contains("error: bt_IntSetingOK does not respond to a tap", Log);
             Assert.Contains("EditText et_Basic_value_of_pollution_coefficient 20.00", phone.Print());
+            phone.Do("type et_TemperatureCoefficientCuttingProtectiveMirror");
+            phone.Do("tap bt_IntSetingOK");
+            WaitUntil(() => Log.Contains("toast: 请输入有效的数字"));
             phone.Do("type et_TemperatureCoefficientCuttingProtectiveMirror 1.25");
             phone.Do("type et_Basic_value_of_pollution_coefficient 22.5");
             phone.Do("tap bt_IntSetingOK");

@@ -637,6 +637,9 @@ namespace Android_SeriaPort {
 			// aapt resource value: 0x7f0d0250
 			public const int String_NotConnect = 2131558992;
 			
+			// aapt resource value: 0x7f0d0261
+			public const int String_NumberErro = 2131559009;
+			
 			// aapt resource value: 0x7f0d0251
 			public const int String_QueGeBaoHuWenDuBaoJing = 2131558993;
 			

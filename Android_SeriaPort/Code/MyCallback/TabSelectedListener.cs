@@ -32,11 +32,11 @@ namespace Android_SeriaPort.Code.MyCallback
         public override void OnTabSelected(TabLayout.Tab tab)
         {
             if (tab.Position == 0)
-                tab.SetIcon(Resource.Mipmap.ic_guifang);
+                tab.SetIcon(Resource.Mipmap.ic_shebei);
             if (tab.Position == 1)
                 tab.SetIcon(Resource.Mipmap.ic_wangluo1);
             if (tab.Position == 2)
-                tab.SetIcon(Resource.Mipmap.ic_shebei);
+                tab.SetIcon(Resource.Mipmap.ic_guifang);
             base.OnTabSelected(tab);
         }
         public override void OnTabUnselected(TabLayout.Tab tab)

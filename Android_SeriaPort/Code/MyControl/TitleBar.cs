@@ -108,6 +108,7 @@ namespace Android_SeriaPort.Code.MyControl
             {
                 mTitle.Visibility = ViewStates.Visible;
                 mTitle.SetText(rsid);
+                mTitle.SetTextColor(new Android.Graphics.Color(color));
             });
         }
 

@@ -443,7 +443,7 @@ namespace Android_SeriaPort.Code.MyFragment
         }
         private void ShowDownloadDialog()
         {
-            this.DownloadStatue = false;
+            this.DownloadStatue = true;
             AlertDialog.Builder builder = new AlertDialog.Builder(this.Context);
             builder.SetTitle(Resource.String.downloading);
             LayoutInflater inflater = LayoutInflater.From(this.Context);
@@ -462,7 +462,6 @@ namespace Android_SeriaPort.Code.MyFragment
             // 开启异步线程
             Task.Run(() =>
             {
-                this.DownloadStatue = true;
                 Donwload(mProgress, txtStatus);
             });
         }
@@ -735,14 +734,22 @@ namespace Android_SeriaPort.Code.MyFragment
                                 Toast.MakeText(this.Context, GetString(Resource.String.cmdcd), ToastLength.Short).Show();
                             });
 
-                            InitLastReminderTime();
-                            InitChoiceReminderTime();
-                            InitClearReminderTime();
-                            MainActivity.strClearChoiceReminderTime = DateTime.Now.ToString();
+                            //提醒事项只在UI线程上修改
+                            mActivity.RunOnUiThread(() =>
+                            {
+                                InitLastReminderTime();
+                                InitChoiceReminderTime();
+                                InitClearReminderTime();
+                                MainActivity.strClearChoiceReminderTime = DateTime.Now.ToString();
+                            });
                         }
                         catch
                         {
                             Constans.TaskReadDataIsStop = false;
+                            mActivity.RunOnUiThread(() =>
+                            {
+                                Toast.MakeText(this.Context, GetString(Resource.String.cmdc), ToastLength.Short).Show();
+                            });
                         }
                     });
                 });

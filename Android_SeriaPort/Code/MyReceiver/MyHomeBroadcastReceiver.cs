@@ -38,7 +38,7 @@ namespace Android_SeriaPort.Code.MyReceiver
         {
             this.mActivity = activity;
         }
-        public override void OnReceive(Context context, Intent intent)
+        public override async void OnReceive(Context context, Intent intent)
         {
             try
             {
@@ -105,9 +105,9 @@ namespace Android_SeriaPort.Code.MyReceiver
                             tb.setLeftImage(Resource.Mipmap.wl);
                             mActivity.NoConnectedClearData();
                             Toast.MakeText(this.mActivity, mActivity.GetString(Resource.String.TextReConntString), ToastLength.Short).Show();
-                            Task.Delay(2000);
+                            await Task.Delay(2000);
                             Toast.MakeText(this.mActivity, mActivity.GetString(Resource.String.TextReConntString), ToastLength.Short).Show();
-                            Task.Delay(2000);
+                            await Task.Delay(2000);
                         }
                     }
                     else
@@ -122,8 +122,9 @@ namespace Android_SeriaPort.Code.MyReceiver
 
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Console.WriteLine("蓝牙连接状态处理出错：" + e);
             }
 
 
